@@ -61,8 +61,8 @@ public class GreenCrystall : ItemData
 	public override void DropItem()
 	{
 		base.DropItem();
-		// Removal goes through "DURABILITY", while AddEffect buffed "SH".
-		Vital vital = ObjectHero.Instance.ReturnVital("DURABILITY");
+		// Removal goes through "SH", the vital that AddEffect buffed.
+		Vital vital = ObjectHero.Instance.ReturnVital("SH");
 		for(int i=0;i<buffList.Count;i++)
 		vital.RemoveBuff(buffList[i]);
 		buffList.Clear();

@@ -1,0 +1,9 @@
+public class Axe : ItemData 
+{
+	public Axe()
+	{
+		this.id = "Axe";
+		this.picID = "item_Axe";
+		Load();
+	}
+}

@@ -1,0 +1,7 @@
+public class Button_renderer : tk2dBaseSprite
+{
+	public void ChangeSpriteByName(string spriteName)
+	{
+		SetSprite(spriteName);
+	}
+}

@@ -1,0 +1,4 @@
+public class DungeonLevel
+{
+	public DungeonFloor floor = new DungeonFloor();
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of the payloads handed on with game events.
+/// </summary>
+public class EventArguments
+{
+}

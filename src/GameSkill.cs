@@ -1,0 +1,4 @@
+public class GameSkill
+{
+	public SkillData skillData;
+}

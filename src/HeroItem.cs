@@ -1,0 +1,7 @@
+/// <summary>
+/// The record a unique item's save is read back as.
+/// </summary>
+public class HeroItem
+{
+	public bool isFound;
+}

@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using I2.Loc;
+
+/// <summary>
+/// Base of the dungeon items. isDiscovered and itemstatus are saved per slot, under the tag
+/// "items_&lt;id&gt;" of "saveFile_&lt;slot&gt;.rw".
+/// </summary>
+public class ItemData
+{
+	public string id;
+	public string picID;
+	public float ChanceToDrop;
+	public ELEMENT element;
+	public bool merge;
+	public DUNGEONITEMTYPE dungeonItemType;
+	public DUNGEONITEMUSETYPE dungeonItemUseType;
+	public ITEMCASTTYPE itemCastType;
+	public ITEMSTATUS itemstatus;
+	public bool isDiscovered;
+	public int sell_value;
+	public int buy_value;
+	public float shopChance;
+	public bool isMergeMenu;
+	public bool isSalvagable;
+	public bool haveDurability;
+	public int durabilityValue;
+	public bool GetBuffed;
+	public Dictionary<string,float> valsID = new Dictionary<string,float>();
+	public Action GlobalAction;
+	public Action<int> GlobalActionMerged;
+	public ObjectHero hero_holder;
+	public ButtonGameItem btnItem;
+
+	string SavePath()
+	{
+		return DataController.CurrentData.FilePath("items_" + id);
+	}
+
+	public void Save()
+	{
+		ES2.Save(new int[] { isDiscovered ? 1 : 0, (int)itemstatus }, SavePath());
+	}
+
+	public void Load()
+	{
+		if (DataController.CurrentData == null || !ES2.Exists(SavePath())) {
+			return;
+		}
+		int[] vals = ES2.Load<int[]>(SavePath());
+		isDiscovered = vals[0] == 1;
+		itemstatus = (ITEMSTATUS)vals[1];
+	}
+
+	public string[] ReturnDescription(HEXCOLORBASE hexColor)
+	{
+		String[] badHTMLName = ScriptLocalization.Get("items/" + id).Split('#');
+		badHTMLName[1] = badHTMLName[1].ReturnStringColored(hexColor);
+		return badHTMLName;
+	}
+
+	public virtual void InitializeItemData()
+	{
+		hero_holder = ObjectHero.Instance;
+	}
+
+	public virtual void DropItem()
+	{
+		hero_holder = null;
+	}
+
+	public virtual void PassiveAwakeItem()
+	{
+		InitializeItemData();
+	}
+
+	public virtual void RemovePassiveEffets(int amount)
+	{
+		DropItem();
+	}
+
+	public virtual void InitializeObject(ButtonGameItem btn)
+	{
+		btnItem = btn;
+	}
+
+	public virtual void ChangeDurability()
+	{
+		durabilityValue--;
+	}
+
+	public virtual string ReturnDurabilityString()
+	{
+		return durabilityValue.ToString();
+	}
+}

@@ -1,0 +1,5 @@
+public class SkillData
+{
+	public string skillID;
+	public bool isLocked;
+}
