@@ -123,7 +123,7 @@ void Show(string command)
 		Console.WriteLine("hero: HP " + hero.HP_VAL + "/" + vital("HP") + ", base HP " + hero.BASE_HPVALUE + ", SH " + vital("SH") + ", armour " + hero.SH_VAL
 			+ ", block " + vital("PHYSBLOCK") + ", wisdom " + vital("Wisdom") + ", gold " + hero.Gold_VALUE + ", skill charges " + ControllerSkills.Instance.currentAmount
 			+ (hero.gameObject.GetComponent("DrunkenEff") != null ? ", drunk" : "") + (hero.gameObject.GetComponent("AccuracyDebuff") != null ? ", accuracy debuff" : ""));
-		Console.WriteLine("equip: " + string.Join(", ",ControllerItemsMenu.Instance.list_btnEquipItems.Select(btn => btn.item == null ? "-" : btn.item.id + " " + btn.item.ReturnDurabilityString())));
+		Console.WriteLine("equip: " + string.Join(", ",ControllerItemsMenu.Instance.list_btnEquipItems.Select(btn => btn.item == null ? "-" : btn.item.id + (btn.item.haveDurability ? " " + btn.item.ReturnDurabilityString() : ""))));
 	}
 	Console.WriteLine();
 }
