@@ -1,5 +1,5 @@
 // The host example: builds the menu scene, then plays the engine's part with one command a line from
-// standard input, running a frame after each and printing what is on screen.
+// standard input, running half a second of frames after each and printing what is on screen.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,7 +7,7 @@ using UnityEngine;
 
 Dictionary<string,ItemData> held = new Dictionary<string,ItemData>();
 GameScenes.BuildMenu();
-Show("start");
+Show("start",0.5f);
 string line;
 while ((line = Console.ReadLine()) != null) {
 	string[] words = line.Split(' ',StringSplitOptions.RemoveEmptyEntries);
@@ -79,10 +79,8 @@ while ((line = Console.ReadLine()) != null) {
 			EngineHost.Press(float.Parse(arg),float.Parse(words[2]));
 			break;
 		case "wait":
-			for (int i = 1; i < float.Parse(arg) * 10; i++) {
-				EngineHost.Frame(0.1f);
-			}
-			break;
+			Show(line,float.Parse(arg));
+			continue;
 		default:
 			Console.WriteLine("unknown command: " + line);
 			continue;
@@ -90,7 +88,7 @@ while ((line = Console.ReadLine()) != null) {
 	} catch (Exception e) {
 		Console.WriteLine("error: " + e.Message);
 	}
-	Show(line);
+	Show(line,0.5f);
 }
 
 ItemData Item(string id)
@@ -107,9 +105,11 @@ void Tap(string name)
 	EngineHost.Press(position.x,position.y);
 }
 
-void Show(string command)
+void Show(string command,float seconds)
 {
-	EngineHost.Frame(0.1f);
+	for (float time = 0.01f; time < seconds; time += 0.1f) {
+		EngineHost.Frame(0.1f);
+	}
 	Console.WriteLine("> " + command);
 	foreach (GameObject root in EngineHost.Scene.Where(obj => obj.transform.parent == null)) {
 		ShowObject(root,"");

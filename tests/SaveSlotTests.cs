@@ -99,7 +99,7 @@ public class SaveSlotTests : GameTest
 		SaveSlot(1,0);
 		Tap("slot1_cloud");
 		Assert.Equal("Saving...",Text("CloudNotify"));
-		EngineHost.Frame(0.1f);
+		Wait(1);
 		Assert.Equal("Saved",Text("CloudNotify"));
 		Assert.StartsWith("Games Saved: snapshotTemp-",SA_StatusBar.text);
 		Wait(1);
@@ -111,9 +111,9 @@ public class SaveSlotTests : GameTest
 	{
 		SaveSlot(1,5);
 		Tap("slot1_cloud");
-		Wait(1.2f);
+		Wait(2.2f);
 		Tap("slot2_cloud");
-		EngineHost.Frame(0.1f);
+		Wait(1);
 		Assert.Equal(File.ReadAllBytes(SavePath(1)),File.ReadAllBytes(SavePath(2)));
 		Assert.Equal("filled",State(2));
 		Assert.Equal("5 / 18",Text("slot2_dungeons"));
@@ -123,7 +123,7 @@ public class SaveSlotTests : GameTest
 	public void CloudRestoreWithoutSnapshotSaysFailed()
 	{
 		Tap("slot1_cloud");
-		EngineHost.Frame(0.1f);
+		Wait(1);
 		Assert.Equal("Failed",Text("CloudNotify"));
 		Assert.Equal("empty",State(1));
 	}

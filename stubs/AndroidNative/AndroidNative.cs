@@ -1,5 +1,5 @@
 // Stand-in for the Android/iOS native plug-in and Google Play saved games, a cloud service: the
-// snapshots are kept for the run, and the service answers on a later frame.
+// snapshots are kept for the run, and the service answers a second later.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -54,7 +54,7 @@ public class GooglePlaySavedGamesManager
 	{
 		GP_Snapshot snapshot = new GP_Snapshot { meta = new GP_SnapshotMeta { Title = name, Description = description }, bytes = bytes };
 		snapshots.Add(snapshot);
-		Go.Wait(this, 0, (tween) => ActionGameSaveResult(new GP_SpanshotLoadResult { IsSucceeded = true, Message = "Snapshot saved", Snapshot = snapshot }));
+		Go.Wait(this, 1, (tween) => ActionGameSaveResult(new GP_SpanshotLoadResult { IsSucceeded = true, Message = "Snapshot saved", Snapshot = snapshot }));
 	}
 
 	/// <summary>No picker here: answers with the newest snapshot, or a failure when there is none.</summary>
@@ -62,6 +62,6 @@ public class GooglePlaySavedGamesManager
 	{
 		GP_Snapshot newest = snapshots.LastOrDefault();
 		string message = newest != null ? "Snapshot loaded: " + newest.meta.Title : "No saved games";
-		Go.Wait(this, 0, (tween) => ActionGameSaveLoaded(new GP_SpanshotLoadResult { IsSucceeded = newest != null, Message = message, Snapshot = newest }));
+		Go.Wait(this, 1, (tween) => ActionGameSaveLoaded(new GP_SpanshotLoadResult { IsSucceeded = newest != null, Message = message, Snapshot = newest }));
 	}
 }
