@@ -19,9 +19,13 @@ public class DataController
 		id = slot;
 	}
 
+	public string FileName {
+		get { return "saveFile_" + id + ".rw"; }
+	}
+
 	public string FilePath(string tag)
 	{
-		return "saveFile_" + id + ".rw?tag=" + tag;
+		return FileName + "?tag=" + tag;
 	}
 
 	/// <summary>
@@ -47,7 +51,7 @@ public class DataController
 
 	public void LoadGame()
 	{
-		es2Data = ES2.LoadAll("saveFile_" + id + ".rw");
+		es2Data = ES2.LoadAll(FileName);
 		current_hero = es2Data.Load<HeroData>("hero");
 		gameStatistics = new GameStatics { data = es2Data.Load<GameStatisticsSaveData>("statistics") };
 		gameStates = es2Data.Load<Dictionary<string,bool>>("states");

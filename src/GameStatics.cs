@@ -15,9 +15,7 @@ public class GameStatics
 	/// </summary>
 	public static GameStatisticsSaveData LoadRawStats(DataController data)
 	{
-		if (!ES2.Exists(data.FilePath("statistics"))) {
-			return null;
-		}
-		return ES2.Load<GameStatisticsSaveData>(data.FilePath("statistics"));
+		ES2Data file = ES2.LoadAll(data.FileName);
+		return file.TagExists("statistics") ? file.Load<GameStatisticsSaveData>("statistics") : null;
 	}
 }

@@ -32,22 +32,21 @@ public class ItemData
 	public ObjectHero hero_holder;
 	public ButtonGameItem btnItem;
 
-	string SavePath()
-	{
-		return DataController.CurrentData.FilePath("items_" + id);
-	}
-
 	public void Save()
 	{
-		ES2.Save(new int[] { isDiscovered ? 1 : 0, (int)itemstatus }, SavePath());
+		ES2.Save(new int[] { isDiscovered ? 1 : 0, (int)itemstatus }, DataController.CurrentData.FilePath("items_" + id));
 	}
 
 	public void Load()
 	{
-		if (DataController.CurrentData == null || !ES2.Exists(SavePath())) {
+		if (DataController.CurrentData == null) {
 			return;
 		}
-		int[] vals = ES2.Load<int[]>(SavePath());
+		ES2Data file = ES2.LoadAll(DataController.CurrentData.FileName);
+		if (!file.TagExists("items_" + id)) {
+			return;
+		}
+		int[] vals = file.Load<int[]>("items_" + id);
 		isDiscovered = vals[0] == 1;
 		itemstatus = (ITEMSTATUS)vals[1];
 	}
