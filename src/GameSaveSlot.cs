@@ -139,6 +139,7 @@ public class GameSaveSlot : MonoBehaviour {
 		
 		DataController data = DataController.saveDatasDictionary[slot_number];
 		if (!ES2.Exists ("saveFile_" + data.id + ".rw")) {
+			Destroy(Screenshot);
 			yield break;
 		}
 		byte[] bytes = ES2.LoadRaw("saveFile_" + data.id+".rw");
