@@ -44,8 +44,7 @@ public class AxeGlobalItem : RawGameItem
 
 	public override string[] ReturnDescription(HEXCOLORBASE hexColor){
 		ItemData data = AdvanceSingleton<GlobalController>.Instance.ReturnNewItem(itemName);
-		String[] badHTMLName = data.ReturnDescription(hexColor);
-		return badHTMLName;
+		return data.ReturnDescription(hexColor);
 	}
 	
 	private void SaveItem() {

@@ -44,9 +44,9 @@ public class BowGlobalItem : RawGameItem
 	public override string[] ReturnDescription(HEXCOLORBASE hexColor){
 		// The localized entry must contain at least one '#': the part before it is the name and
 		// the part after it is recoloured, otherwise index 1 throws.
-		String[] badHTMLName = ScriptLocalization.Get("items/" + itemName).Split('#');
-		badHTMLName[1] = badHTMLName[1].ReturnStringColored(hexColor);
-		return badHTMLName;
+		String[] description = ScriptLocalization.Get("items/" + itemName).Split('#');
+		description[1] = description[1].ReturnStringColored(hexColor);
+		return description;
 	}
 	
 	private void SaveItem() {

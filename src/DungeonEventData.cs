@@ -33,9 +33,9 @@ public class DungeonEventData : IDescribable
 	
 	public string[] iGetDescription(HEXCOLORBASE hexColor){
 		// Text under "DungeonEvents/<name>" must contain a '#'; the part after it gets coloured.
-		String[] badHTMLName = ScriptLocalization.Get("DungeonEvents/" + EventName).Split('#');
-		badHTMLName[1] = badHTMLName[1].ReturnStringColored(hexColor);
-		return badHTMLName;
+		String[] description = ScriptLocalization.Get("DungeonEvents/" + EventName).Split('#');
+		description[1] = description[1].ReturnStringColored(hexColor);
+		return description;
 	}
 	
 	public string[] GetDescription(){

@@ -53,9 +53,9 @@ public class ItemData
 
 	public string[] ReturnDescription(HEXCOLORBASE hexColor)
 	{
-		String[] badHTMLName = ScriptLocalization.Get("items/" + id).Split('#');
-		badHTMLName[1] = badHTMLName[1].ReturnStringColored(hexColor);
-		return badHTMLName;
+		String[] description = ScriptLocalization.Get("items/" + id).Split('#');
+		description[1] = description[1].ReturnStringColored(hexColor);
+		return description;
 	}
 
 	public virtual void InitializeItemData()

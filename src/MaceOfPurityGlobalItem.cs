@@ -43,9 +43,9 @@ public class MaceOfPurityGlobalItem : RawGameItem
 
 	public override string[] ReturnDescription(HEXCOLORBASE hexColor){
 		// Requires a '#' in the "items/MaceOfPurity" text, or indexing [1] throws.
-		String[] badHTMLName = ScriptLocalization.Get("items/" + itemName).Split('#');
-		badHTMLName[1] = badHTMLName[1].ReturnStringColored(hexColor);
-		return badHTMLName;
+		String[] description = ScriptLocalization.Get("items/" + itemName).Split('#');
+		description[1] = description[1].ReturnStringColored(hexColor);
+		return description;
 	}
 	
 	private void SaveItem() {

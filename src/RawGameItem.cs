@@ -28,9 +28,9 @@ public abstract class RawGameItem : IDescribable
 	
 	public string[] iGetDescription(HEXCOLORBASE hexColor){
 		// Expects "name#description" in the localized entry; index 1 throws without a '#'.
-		String[] badHTMLName = ScriptLocalization.Get("items/" + itemName).Split('#');
-		badHTMLName[1] = badHTMLName[1].ReturnStringColored(hexColor);
-		return badHTMLName;
+		String[] description = ScriptLocalization.Get("items/" + itemName).Split('#');
+		description[1] = description[1].ReturnStringColored(hexColor);
+		return description;
 	}
 	
 	public virtual string[] GetDescription(){
