@@ -53,14 +53,13 @@ public class InkFlask : ItemData
 	}
 	
 	private void GiveSpell() {
-		// Despite the name, this collects unlocked skills.
-		var skillsLocked = ControllerSkills.Instance.list_btnSkills.FindAll(sk => sk.skillData.isLocked == false);
+		var skillsUnlocked = ControllerSkills.Instance.list_btnSkills.FindAll(sk => sk.skillData.isLocked == false);
 		
 		ButtonGameSkill skill = null;
 		// A charge is added only if some skill is unlocked and currentAmount is below current
 		// Wisdom; e.g. Wisdom 3 and 3 charges gives nothing.
-		if(skillsLocked != null && skillsLocked.Count > 0 && ControllerSkills.Instance.currentAmount < ObjectHero.Instance.ReturnObjectData().VitalParameteres.Params["Wisdom"].CurrentValue){
-			skill = skillsLocked[UnityEngine.Random.Range(0,skillsLocked.Count)];
+		if(skillsUnlocked != null && skillsUnlocked.Count > 0 && ControllerSkills.Instance.currentAmount < ObjectHero.Instance.ReturnObjectData().VitalParameteres.Params["Wisdom"].CurrentValue){
+			skill = skillsUnlocked[UnityEngine.Random.Range(0,skillsUnlocked.Count)];
 			skill.AddValue(1);
 		}else return;
 		

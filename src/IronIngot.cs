@@ -52,7 +52,7 @@ public class IronIngot : ItemData
 			val*=2;
 		}
 		ObjectHero.Instance.SH_VAL += val;
-		GameController.Instance.GameEventItemUsed.Invoke((ItemData)this);
+		GameController.Instance.GameEventItemUsed.Invoke(this);
 	}
 	
 	private void AddArmour(){
@@ -63,7 +63,7 @@ public class IronIngot : ItemData
 			valToAdd*=2;
 		}
 		ObjectHero.Instance.SH_VAL += valToAdd;
-		GameController.Instance.GameEventItemUsed.Invoke((ItemData)this);
+		GameController.Instance.GameEventItemUsed.Invoke(this);
 	}
 	
 	public override void DropItem(){
