@@ -8,7 +8,7 @@ using System.Linq;
 public class IronShield : ItemData 
 {
 	/// <summary>
-	/// Durability resets to this max; keep it equal to the starting durabilityValue.
+	/// Durability starts at and resets to this max.
 	/// </summary>
 	int durabilityValueMax = 20;
 	
@@ -21,7 +21,7 @@ public class IronShield : ItemData
 		
 		haveDurability = true;
 		merge = false;
-		durabilityValue = 20;
+		durabilityValue = durabilityValueMax;
 		
 		dungeonItemType = DUNGEONITEMTYPE.leftHand;
 		
@@ -38,7 +38,7 @@ public class IronShield : ItemData
 		item.isBig = merge;
 	}
 	
-	private void RevertDuratation(){
+	private void RevertDurability(){
 		durabilityValue = durabilityValueMax;
 	}
 	
