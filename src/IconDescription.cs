@@ -86,12 +86,12 @@ public class IconDescription : MonoBehaviour
 						// and data.colors throws.
 						DungeonEventData data = DungeonEventData.ReturnItem(ID);
 						
-						Hashtable data1 = new Hashtable();
+						Hashtable menuData = new Hashtable();
 						GameObject icon = Instantiate(Resources.Load("EventIcon"),new Vector3(0,60,0),Quaternion.identity) as GameObject;
 						icon.GetComponent<IconDescription>().INI(data,data.colors,data.spriteID,string.Empty,false);
-						data1.Add("item",icon);
-						data1.Add("itemID",ID);
-						AdvanceSingleton<GlobalController>.Instance.AddMenu("LightInformer",data1,true,"Menus");
+						menuData.Add("item",icon);
+						menuData.Add("itemID",ID);
+						AdvanceSingleton<GlobalController>.Instance.AddMenu("LightInformer",menuData,true,"Menus");
 					}
 				}
 			}
